@@ -15,6 +15,7 @@ using SolneVik.Infrastructure.Interface;
 using SolneVik.Infrastructure.Interface.BusinessEntities;
 using SolneVik.Framework.Common.Client;
 using SolneVik.Framework.Common.ApplicationContexts;
+using AppContext = SolneVik.Framework.Common.ApplicationContexts.AppContext;
 using ZENDAVO.IConnect.CodeTable;
 using SolneVik.Framework.Security.UserManagement.BusinessEntity;
 
@@ -120,7 +121,7 @@ namespace SolneVik.Infrastructure.Layout
                 // Bind data to Current Office combo box.
                 CodeBindingOptions options = new CodeBindingOptions("{CODE}", "{Id}", true);
                 OfficesDataSet.CM_LookupOrganisationalUnitByTypeDataTable officesTable = OrganizationUtility.GetAllOfficesOfUser(AppContext.Current.UserName).CM_LookupOrganisationalUnitByType;
-                CodeTableAdapter.BindComboByGenericDataTable(ultraComboEditorCurrentOffice, officesTable, officesTable.OrganisationalUnitTypeIDColumn.ColumnName, officesTable.OrganisationalUnitNameColumn.ColumnName, options);
+                CodeTableAdapter.BindComboByGenericDataTable(ultraComboEditorCurrentOffice, officesTable, officesTable.OrganisationalUnitIDColumn.ColumnName, officesTable.OrganisationalUnitNameColumn.ColumnName, options);
             }
             catch (Exception ex)
             {

@@ -7,6 +7,7 @@ using SolneVik.Framework.Common.UserConfigurationInfo;
 using SolneVik.Framework.Common.UserConfigurationInfo.PersonalizedSettings;
 using SolneVik.Framework.Common;
 using SolneVik.Framework.Common.ApplicationContexts;
+using AppContext = SolneVik.Framework.Common.ApplicationContexts.AppContext;
 using OfficesDataSet = SolneVik.Framework.Security.UserManagement.BusinessEntity.OfficesDataSet;
 
 namespace SolneVik.Infrastructure.Layout

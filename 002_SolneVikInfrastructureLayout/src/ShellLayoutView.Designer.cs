@@ -529,6 +529,7 @@ namespace SolneVik.Infrastructure.Layout {
             // ultraDesktopAlertMain
             // 
             this.ultraDesktopAlertMain.Style = Infragistics.Win.Misc.DesktopAlertStyle.Compatible;
+            this.ultraDesktopAlertMain.DesktopAlertLinkClicked += new Infragistics.Win.Misc.DesktopAlertLinkClickedEventHandler(this.ultraDesktopAlertMain_DesktopAlertLinkClicked);
             // 
             // windowDockingArea4
             // 

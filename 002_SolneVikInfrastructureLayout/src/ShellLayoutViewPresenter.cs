@@ -9,6 +9,7 @@ using SolneVik.Infrastructure.Interface.BusinessEntities;
 using SolneVik.Infrastructure.Interface.Services;
 using System.ComponentModel;
 using SolneVik.Framework.Common.ApplicationContexts;
+using AppContext = SolneVik.Framework.Common.ApplicationContexts.AppContext;
 using SolneVik.Framework.Common.Client;
 using SolneVik.Framework.Common;
 

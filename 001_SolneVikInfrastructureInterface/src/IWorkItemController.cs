@@ -1,0 +1,7 @@
+namespace SolneVik.Infrastructure.Interface
+{
+    public interface IWorkItemController
+    {
+        void Run();
+    }
+}
