@@ -996,7 +996,7 @@ namespace SolneVik.Infrastructure.Layout
                             row.SetColumnError(KeyNameConsts.Url, message);
                             this.errorProvider1.SetError(this.ultraGridExternal, message);
                         }
-                        else
+                        else if (message == null)
                         {
                             this.errorProvider1.Clear();
                         }

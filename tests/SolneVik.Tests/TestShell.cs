@@ -9,6 +9,9 @@ using System.Xml.Linq;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinToolbars;
 using Microsoft.Practices.CompositeUI;
+using Microsoft.Practices.CompositeUI.EventBroker;
+using SolneVik.Infrastructure.Interface;
+using SolneVik.Infrastructure.Interface.BusinessEntities;
 using SolneVik.Infrastructure.Layout;
 using SolneVik.Shell;
 using Xunit;
@@ -27,6 +30,7 @@ namespace SolneVik.Tests
         public static readonly string DataFile = Path.Combine(BaseDirectory, "test-server-data.xml");
         public static readonly string ProgramsLog = Path.Combine(BaseDirectory, "programs.log");
 
+        private Exception _dialogError;
         private readonly SynchronizationContext _previousContext = SynchronizationContext.Current;
         private readonly System.Windows.Forms.Timer _dialogTimer = new System.Windows.Forms.Timer { Interval = 50 };
 
@@ -43,6 +47,13 @@ namespace SolneVik.Tests
             while (!Directory.Exists(Path.Combine(root, "stubs", "programs"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
             Environment.SetEnvironmentVariable("PATH", Path.Combine(root, "stubs", "programs") + ":" + Environment.GetEnvironmentVariable("PATH"));
             Environment.SetEnvironmentVariable("SOLNEVIK_PROGRAMS_LOG", ProgramsLog);
+
+            // Windows take their icons from Resources beside the running executable, which under
+            // dotnet test is the test host.
+            string icons = Path.Combine(Application.StartupPath, "Resources");
+            Directory.CreateDirectory(icons);
+            foreach (string icon in Directory.GetFiles(Path.Combine(BaseDirectory, "Resources")))
+                File.Copy(icon, Path.Combine(icons, Path.GetFileName(icon)), true);
         }
 
         private TestShell()
@@ -99,6 +110,23 @@ namespace SolneVik.Tests
             return shell;
         }
 
+        public TView ShowView<TView>(string viewId, string key, string title, string screenId, string workspace = "MainWorkspace")
+        {
+            ViewParameter parameter = new ViewParameter(viewId, new AppTitleData(title, screenId));
+            parameter.Key = key;
+            parameter.WorkspaceName = workspace;
+            TView view = RootWorkItem.Items.AddNew<ViewOpener>().Show<TView>(parameter);
+            Pump(50);
+            return view;
+        }
+
+        /// <summary>Publishes a topic to every subscriber, as another module does.</summary>
+        public void Fire(string topic, EventArgs e)
+        {
+            RootWorkItem.EventTopics[topic].Fire(this, e, RootWorkItem, PublicationScope.Global);
+            Pump(50);
+        }
+
         public IEnumerable<T> Find<T>() where T : Control
         {
             return Descendants(Form).OfType<T>();
@@ -133,6 +161,7 @@ namespace SolneVik.Tests
         {
             Item(captions).PerformClick();
             Pump(100);
+            if (_dialogError != null) throw new Exception("The dialog failed.", _dialogError);
         }
 
         public void WaitFor(Func<bool> condition, int milliseconds = 15000)
@@ -175,6 +204,11 @@ namespace SolneVik.Tests
                 {
                     _dialogTimer.Stop();
                     try { OnDialog(form); }
+                    catch (Exception ex)
+                    {
+                        _dialogError = ex;
+                        form.Close();
+                    }
                     finally { _dialogTimer.Start(); }
                 }
             }
