@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;
@@ -82,11 +81,6 @@ namespace SolneVik.Tests
             }
         }
 
-        private static T Field<T>(Control view, string name)
-        {
-            return (T)view.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
-        }
-
         /// <summary>Edits a grid cell as a user does; false when the grid keeps the cell in edit mode.</summary>
         private static bool Edit(UltraGrid grid, int row, string column, string text)
         {
@@ -109,38 +103,38 @@ namespace SolneVik.Tests
                 shell.OnDialog = form =>
                 {
                     ManagerFavoritesView view = form.Controls.OfType<ManagerFavoritesView>().Single();
-                    UltraListView list = Field<UltraListView>(view, "ultraListViewFavorites");
+                    UltraListView list = TestShell.Private<UltraListView>(view, "ultraListViewFavorites");
                     ListView baseList = list;
                     Assert.Equal(new[] { "Alpha report", "Gamma report" }, baseList.Items.Cast<ListViewItem>().Select(i => i.Text));
 
                     baseList.FocusedItem = baseList.Items[1];
-                    Field<UltraButton>(view, "ultraButtonRename").PerformClick();
+                    TestShell.Private<UltraButton>(view, "ultraButtonRename").PerformClick();
                     list.Controls.OfType<TextBox>().Single().Text = "Beta report";
                     list.ActiveItem.EndEdit(false);
                     baseList.SelectedItems.Clear();
                     baseList.FocusedItem = baseList.Items[0];
                     baseList.Items[0].Selected = true;
-                    Field<UltraButton>(view, "ultraButtonDelete").PerformClick();
+                    TestShell.Private<UltraButton>(view, "ultraButtonDelete").PerformClick();
 
-                    UltraGrid grid = Field<UltraGrid>(view, "ultraGridExternal");
-                    ErrorProvider errors = Field<ErrorProvider>(view, "errorProvider1");
+                    UltraGrid grid = TestShell.Private<UltraGrid>(view, "ultraGridExternal");
+                    ErrorProvider errors = TestShell.Private<ErrorProvider>(view, "errorProvider1");
                     ((DataGridView)grid).CurrentCell = ((DataGridView)grid).Rows[0].Cells["Name"];
-                    Field<UltraButton>(view, "ultraButtonRenameForExternal").PerformClick();
+                    TestShell.Private<UltraButton>(view, "ultraButtonRenameForExternal").PerformClick();
                     Assert.True(Edit(grid, 0, "Name", "Bee site"));
-                    Field<UltraButton>(view, "ultraButtonEditURL").PerformClick();
+                    TestShell.Private<UltraButton>(view, "ultraButtonEditURL").PerformClick();
                     Assert.False(Edit(grid, 0, "URL", ""));
                     urlError = errors.GetError(grid);
                     Assert.False(Edit(grid, 0, "URL", "http://a.example/"));
                     duplicateError = errors.GetError(grid);
                     Assert.True(Edit(grid, 0, "URL", "http://bee.example/"));
 
-                    Field<UltraButton>(view, "ultraButtonAdd").PerformClick();
+                    TestShell.Private<UltraButton>(view, "ultraButtonAdd").PerformClick();
                     Assert.True(Edit(grid, 2, "Name", "C site"));
                     Assert.True(Edit(grid, 2, "URL", "http://c.example/"));
                     ((DataGridView)grid).CurrentCell = ((DataGridView)grid).Rows[1].Cells["Name"];
-                    Field<UltraButton>(view, "ultraButtonDeleteForExternal").PerformClick();
+                    TestShell.Private<UltraButton>(view, "ultraButtonDeleteForExternal").PerformClick();
 
-                    Field<UltraButton>(view, "ultraButtonClose").PerformClick();
+                    TestShell.Private<UltraButton>(view, "ultraButtonClose").PerformClick();
                 };
                 shell.Click("View", "My favourites", "Manage my favourites");
 

@@ -71,6 +71,11 @@ namespace SolneVik.Tests
             get { return RootWorkItem.Items.Select(item => item.Value).OfType<ShellLayoutView>().Single(); }
         }
 
+        public Recorder Recorder
+        {
+            get { return RootWorkItem.Items.Get<Recorder>("Recorder"); }
+        }
+
         public UltraToolbarsManager Toolbars
         {
             get { return Find<UltraToolbarsDockArea>().First().ToolbarsManager; }
@@ -155,6 +160,19 @@ namespace SolneVik.Tests
                 items = dropDown == null ? Enumerable.Empty<ToolStripItem>() : dropDown.DropDownItems.Cast<ToolStripItem>();
             }
             return item;
+        }
+
+        /// <summary>The item of the tool with that key on a shown toolbar, or null.</summary>
+        public ToolStripItem ToolItem(string key)
+        {
+            Pump(100);
+            return Find<ToolStrip>().Where(strip => strip.Visible).SelectMany(strip => strip.Items.Cast<ToolStripItem>())
+                .FirstOrDefault(item => item.Tag is ToolBase && ((ToolBase)item.Tag).Key == key);
+        }
+
+        public static T Private<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         public void Click(params string[] captions)

@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Practices.CompositeUI.WinForms;
+using SolneVik.Infrastructure.Interface;
+using Xunit;
+
+namespace SolneVik.Tests
+{
+    public class WorkItemControllerTests
+    {
+        public class ParameterController : WorkItemController
+        {
+            public Dictionary<string, string> Received;
+
+            public override void ParseParameter(Dictionary<string, string> param)
+            {
+                if (param.ContainsKey("fail")) throw new InvalidOperationException("Bad parameter.");
+                Received = param;
+            }
+        }
+
+        [Fact]
+        public void ViewsShowInTabsModalAndModelessWindowsAndAnOpenModelessViewIsReused()
+        {
+            using (TestShell shell = TestShell.Start())
+            {
+                KeyedView tab = shell.ShowView<KeyedView>("t1", "K1", "Tab view", "SS-T-001");
+                Assert.Equal("Tab view", shell.Find<UltraTabWorkspace>().Single().Tabs[0].Text);
+
+                KeyedView window = shell.ShowView<KeyedView>("m1", "K1", "Window view", "SS-W-001", "ModelessWindows");
+                Assert.Equal("Window view", window.ParentForm.Text);
+                Assert.Same(window, shell.ShowView<KeyedView>("m1", "K2", "Window view", "SS-W-001", "ModelessWindows"));
+                Assert.Equal("K2", window.Key);
+                Assert.Single(Application.OpenForms.Cast<Form>(), f => f.Text == "Window view");
+
+                string dialogTitle = null;
+                shell.OnDialog = form =>
+                {
+                    dialogTitle = form.Text;
+                    form.Close();
+                };
+                KeyedView dialog = shell.ShowView<KeyedView>("d1", "K3", "Dialog view", "SS-D-001", "ModalWindows");
+                Assert.Equal("Dialog view", dialogTitle);
+                Assert.True(dialog.IsDisposed);
+
+                Assert.Throws<ArgumentException>(() => shell.ShowView<KeyedView>("", "K4", "No id", "SS-N-001"));
+                Assert.Throws<ArgumentException>(() => shell.ShowView<KeyedView>("n1", "K4", "No workspace", "SS-N-001", ""));
+                window.ParentForm.Close();
+            }
+        }
+
+        [Fact]
+        public void LaunchParametersReachParseParameterAndItsFailureIsRethrown()
+        {
+            using (TestShell shell = TestShell.Start())
+            {
+                ParameterController controller = shell.RootWorkItem.Items.AddNew<ParameterController>();
+                Dictionary<string, string> parameters = new Dictionary<string, string> { { "PropertyId", "42" } };
+                shell.Fire("EventTopic://Shell.ParameterResponse", new EventArgs<Dictionary<string, string>>(parameters));
+                Assert.Same(parameters, controller.Received);
+
+                Assert.Throws<InvalidOperationException>(() =>
+                    shell.Fire("EventTopic://Shell.ParameterResponse", new EventArgs<Dictionary<string, string>>(new Dictionary<string, string> { { "fail", "1" } })));
+            }
+        }
+    }
+}
