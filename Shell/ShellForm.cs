@@ -19,7 +19,7 @@ namespace SolneVik.Shell
         public ShellForm()
         {
             Text = ApplicationTitle;
-            Size = new System.Drawing.Size(1024, 768);
+            Size = new System.Drawing.Size(1200, 900);
             DeckWorkspace layoutWorkspace = new DeckWorkspace();
             layoutWorkspace.Name = WorkspaceNames.LayoutWorkspace;
             layoutWorkspace.Dock = DockStyle.Fill;

@@ -198,6 +198,7 @@ namespace Microsoft.Practices.CompositeUI.WinForms
             if (!_windows.TryGetValue(control, out form))
             {
                 form = new Form();
+                form.ClientSize = control.Size;
                 control.Dock = DockStyle.Fill;
                 form.Controls.Add(control);
                 _windows.Add(control, form);

@@ -64,8 +64,9 @@ namespace Infragistics.Win.UltraWinStatusBar
             if (Item == null) return;
             if (!(Item is ToolStripControlHost)) Item.Text = _text;
             Item.Available = _visible;
-            Item.AutoSize = _sizingMode != PanelSizingMode.Fixed;
-            if (_sizingMode == PanelSizingMode.Fixed) Item.Width = _width;
+            // A hosted control keeps its own (scaled) size.
+            Item.AutoSize = _sizingMode != PanelSizingMode.Fixed || Item is ToolStripControlHost;
+            if (!Item.AutoSize) Item.Width = _width;
             ToolStripStatusLabel label = Item as ToolStripStatusLabel;
             if (label != null) label.Spring = _sizingMode == PanelSizingMode.Spring;
             if (Item is ToolStripButton) Item.Image = Appearance.Image as Image;

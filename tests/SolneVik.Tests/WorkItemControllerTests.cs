@@ -48,6 +48,7 @@ namespace SolneVik.Tests
                 Assert.Throws<ArgumentException>(() => shell.ShowView<KeyedView>("", "K4", "No id", "SS-N-001"));
                 Assert.Throws<ArgumentException>(() => shell.ShowView<KeyedView>("n1", "K4", "No workspace", "SS-N-001", ""));
                 window.ParentForm.Close();
+                Assert.Equal("Closing;Dirty:None;Closed;", window.Events);
             }
         }
 
