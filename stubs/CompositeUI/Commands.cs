@@ -46,7 +46,5 @@ namespace Microsoft.Practices.CompositeUI.Commands
                 return command;
             }
         }
-
-        public bool Contains(string name) { return _commands.ContainsKey(name); }
     }
 }

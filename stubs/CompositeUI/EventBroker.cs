@@ -26,10 +26,6 @@ namespace Microsoft.Practices.CompositeUI.EventBroker
 
         private readonly List<Subscription> _subscriptions = new List<Subscription>();
 
-        internal EventTopic(string name) { Name = name; }
-
-        public string Name { get; private set; }
-
         /// <summary>Global reaches every subscriber; WorkItem and Descendants those of the given work item.</summary>
         public void Fire(object sender, EventArgs e, WorkItem workItem, PublicationScope scope)
         {
@@ -99,7 +95,7 @@ namespace Microsoft.Practices.CompositeUI.EventBroker
                 lock (_topics)
                 {
                     EventTopic topic;
-                    if (!_topics.TryGetValue(name, out topic)) _topics.Add(name, topic = new EventTopic(name));
+                    if (!_topics.TryGetValue(name, out topic)) _topics.Add(name, topic = new EventTopic());
                     return topic;
                 }
             }

@@ -22,8 +22,6 @@ namespace Microsoft.Practices.CompositeUI.Utility
 
         public TValue this[TKey key] { get { return _inner[key]; } }
 
-        public int Count { get { return _inner.Count; } }
-
         public bool ContainsKey(TKey key) { return _inner.ContainsKey(key); }
     }
 }

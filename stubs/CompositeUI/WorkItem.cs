@@ -17,7 +17,7 @@ using Microsoft.Practices.ObjectBuilder;
 
 namespace Microsoft.Practices.CompositeUI
 {
-    public class WorkItem : IDisposable
+    public class WorkItem
     {
         internal class Entry
         {
@@ -129,12 +129,6 @@ namespace Microsoft.Practices.CompositeUI
                 RegisterWorkspaces(child);
             }
         }
-
-        public void Dispose()
-        {
-            foreach (Entry entry in Entries.ToList()) EventTopics.RemoveSubscriber(entry.Item);
-            Entries.Clear();
-        }
     }
 
     public class ServiceMissingException : Exception
@@ -163,9 +157,7 @@ namespace Microsoft.Practices.CompositeUI
             return service;
         }
 
-        public void Add<TService>(TService service) { Add(typeof(TService), service); }
-
-        public void Add(Type serviceType, object service)
+        private void Add(Type serviceType, object service)
         {
             if (_services.ContainsKey(serviceType))
                 throw new ArgumentException("A service of type " + serviceType.FullName + " is already registered.");
@@ -229,11 +221,9 @@ namespace Microsoft.Practices.CompositeUI.Collections
             get { return _workItem.Entries.Where(e => !_smartParts || e.SmartPart); }
         }
 
-        public int Count { get { return Entries.Count(); } }
-
         public TItem this[string id] { get { return Get(id); } }
 
-        public TItem Get(string id)
+        private TItem Get(string id)
         {
             return Entries.Where(e => e.Id == id).Select(e => (TItem)e.Item).FirstOrDefault();
         }
