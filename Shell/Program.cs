@@ -1,11 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Configuration;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI;
-using Microsoft.Practices.CompositeUI.EventBroker;
 using SolneVik.Framework.Common.ApplicationContexts;
-using SolneVik.Infrastructure.Interface;
 using SolneVik.Infrastructure.Interface.Services;
 using SolneVik.Infrastructure.Layout;
 using SolneVik.Shell.Services;
@@ -55,9 +52,6 @@ namespace SolneVik.Shell
             rootWorkItem.Items.Add(form);
 
             rootWorkItem.Items.AddNew<Module>().Load();
-
-            rootWorkItem.EventTopics["EventTopic://Shell.ParameterResponse"].Fire(null,
-                new EventArgs<Dictionary<string, string>>(ParameterUtil.GetParameters()), rootWorkItem, PublicationScope.Global);
             return rootWorkItem;
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
@@ -14,7 +15,8 @@ namespace SolneVik.Shell.Services
     /// <summary>
     /// Loads the modules that the profile catalog file lists (&lt;Modules&gt;&lt;Module
     /// AssemblyFile="..."/&gt;&lt;/Modules&gt;, path from the ProfileCatalogFile setting; no file, no
-    /// modules) and reports on the status bar, ending with "All modules loaded".
+    /// modules), sends them the launch parameters and reports on the status bar, ending with "All
+    /// modules loaded".
     /// </summary>
     public class ProfileCatalogOnDemandService : IProfileCatalogOnDemandService
     {
@@ -32,6 +34,8 @@ namespace SolneVik.Shell.Services
                         ((ModuleInit)workItem.Items.AddNew(type)).Load();
                 }
             }
+            workItem.EventTopics["EventTopic://Shell.ParameterResponse"].Fire(null,
+                new EventArgs<Dictionary<string, string>>(ParameterUtil.GetParameters()), workItem, PublicationScope.Global);
             Report(workItem, "All modules loaded");
         }
 

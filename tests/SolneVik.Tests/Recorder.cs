@@ -6,7 +6,7 @@ using Microsoft.Practices.ObjectBuilder;
 
 namespace SolneVik.Tests
 {
-    /// <summary>A module that the test catalog lists; it records what the shell publishes.</summary>
+    /// <summary>A module that the test catalog lists; it records what the shell publishes and adds a controller.</summary>
     public class RecorderModule : ModuleInit
     {
         private readonly WorkItem _workItem;
@@ -20,6 +20,7 @@ namespace SolneVik.Tests
         public override void Load()
         {
             _workItem.Items.AddNew<Recorder>("Recorder");
+            _workItem.Items.AddNew<WorkItemControllerTests.ParameterController>("Parameters");
         }
     }
 

@@ -98,20 +98,20 @@ namespace SolneVik.Tests
             File.Delete(ProgramsLog);
         }
 
-        public static TestShell Start(string user = "admin")
+        public static TestShell Start(string user = "admin", string loaded = "All modules loaded")
         {
             PrepareData(user);
-            return Restart();
+            return Restart(loaded);
         }
 
-        /// <summary>Starts the program again on the data as it is.</summary>
-        public static TestShell Restart()
+        /// <summary>Starts the program again on the data as it is, until the status bar shows that the modules are loaded.</summary>
+        public static TestShell Restart(string loaded = "All modules loaded")
         {
             TestShell shell = new TestShell();
             shell.Form = new ShellForm();
             shell.RootWorkItem = Program.BuildRootWorkItem(shell.Form);
             shell.Form.Show();
-            shell.WaitFor(() => shell.StatusMessage == "All modules loaded");
+            shell.WaitFor(() => shell.StatusMessage == loaded);
             return shell;
         }
 

@@ -12,11 +12,12 @@ namespace SolneVik.Tests
     {
         public class ParameterController : WorkItemController
         {
+            public static bool Fail;
             public Dictionary<string, string> Received;
 
             public override void ParseParameter(Dictionary<string, string> param)
             {
-                if (param.ContainsKey("fail")) throw new InvalidOperationException("Bad parameter.");
+                if (Fail) throw new InvalidOperationException("Bad parameter.");
                 Received = param;
             }
         }
@@ -53,17 +54,27 @@ namespace SolneVik.Tests
         }
 
         [Fact]
-        public void LaunchParametersReachParseParameterAndItsFailureIsRethrown()
+        public void LaunchParametersReachAModulesControllerOnceLoadedAndItsFailureFailsTheLoading()
         {
             using (TestShell shell = TestShell.Start())
             {
-                ParameterController controller = shell.RootWorkItem.Items.AddNew<ParameterController>();
-                Dictionary<string, string> parameters = new Dictionary<string, string> { { "PropertyId", "42" } };
-                shell.Fire("EventTopic://Shell.ParameterResponse", new EventArgs<Dictionary<string, string>>(parameters));
-                Assert.Same(parameters, controller.Received);
+                Dictionary<string, string> received = shell.RootWorkItem.Items.Get<ParameterController>("Parameters").Received;
+                Assert.NotNull(received);
+                Assert.Empty(received);
+            }
 
-                Assert.Throws<InvalidOperationException>(() =>
-                    shell.Fire("EventTopic://Shell.ParameterResponse", new EventArgs<Dictionary<string, string>>(new Dictionary<string, string> { { "fail", "1" } })));
+            ParameterController.Fail = true;
+            try
+            {
+                using (TestShell shell = TestShell.Start(loaded: "Loaded modules failed"))
+                {
+                    shell.WaitFor(() => shell.Messages.Count > 0);
+                    Assert.Equal(new[] { "Bad parameter." }, shell.Messages);
+                }
+            }
+            finally
+            {
+                ParameterController.Fail = false;
             }
         }
     }
