@@ -18,7 +18,6 @@ namespace SolneVik.Shell.Services
         public DynamicHelpService()
         {
             _helpPage.Name = "DynamicHelp";
-            _helpPage.Padding = new Padding(6);
             _helpPage.LinkClicked += delegate { Process.Start("IExplore.exe", "\"" + _helpPage.Text + "\""); };
         }
 

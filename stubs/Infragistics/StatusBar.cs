@@ -128,6 +128,15 @@ namespace Infragistics.Win.UltraWinStatusBar
             Dock = DockStyle.Bottom;
             Height = 23;
             Controls.Add(_strip);
+            _strip.Font = Font;
+        }
+
+        /// <summary>The panels draw with the control's font, as the real status bar does, not with
+        /// the larger default font of a StatusStrip.</summary>
+        protected override void OnFontChanged(EventArgs e)
+        {
+            base.OnFontChanged(e);
+            _strip.Font = Font;
         }
 
         public UltraStatusPanelsCollection Panels { get { return _panels; } }

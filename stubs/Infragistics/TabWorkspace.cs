@@ -119,6 +119,16 @@ namespace Infragistics.Practices.CompositeUI.WinForms
             Controls.Add(_closeButton);
             Controls.Add(_tabControl);
             Resize += delegate { _closeButton.Location = new System.Drawing.Point(Width - _closeButton.Width - 2, 0); };
+            PassHelpOn(_tabControl);
+        }
+
+        /// <summary>Under Mono a help request (F1) stays with the focused control; as on Windows, one
+        /// that the tab header or a control of a view leaves unhandled goes on to the workspace.</summary>
+        private void PassHelpOn(Control control)
+        {
+            control.HelpRequested += delegate(object sender, HelpEventArgs e) { if (!e.Handled && Contains(control)) OnHelpRequested(e); };
+            control.ControlAdded += delegate(object sender, ControlEventArgs e) { PassHelpOn(e.Control); };
+            foreach (Control child in control.Controls) PassHelpOn(child);
         }
 
         public event SelectedTabChangedEventHandler SelectedTabChanged;
@@ -207,6 +217,8 @@ namespace Infragistics.Practices.CompositeUI.WinForms
             Control control = (Control)tab.SmartPart;
             if (!control.IsDisposed && control.Parent == tab.TabPage) tab.TabPage.Controls.Remove(control);
             tab.TabPage.Dispose();
+            // Mono's TabControl selects the next page when the selected one goes, but leaves it hidden.
+            if (_tabControl.SelectedTab != null) _tabControl.SelectedTab.Show();
             _closeButton.Visible = _tabs.Count > 0;
             RaiseSelectedTabChanged();
         }

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -20,7 +21,7 @@ namespace SolneVik.Tests
                 shell.RootWorkItem.UIExtensionSites["MainMenu-NAV"].Add(new UltraTreeNode("SS-First", "First"));
                 KeyedView first = shell.ShowView<KeyedView>("v1", "SS-First", "First view", "SS-FV-001");
                 first.ProgressCounter = 1;
-                shell.ShowView<KeyedView>("v2", "SS-Second", "Second view", "SS-SV-001");
+                KeyedView second = shell.ShowView<KeyedView>("v2", "SS-Second", "Second view", "SS-SV-001");
                 Assert.Equal("SolneVik - Second view", shell.Form.Text);
                 Assert.Equal(ProgressBarStyle.Blocks, shell.Find<ProgressBar>().Single().Style);
 
@@ -31,8 +32,23 @@ namespace SolneVik.Tests
                 Assert.Equal(ProgressBarStyle.Marquee, shell.Find<ProgressBar>().Single().Style);
                 Assert.Equal("SS-First", shell.Find<UltraTree>().Single().ActiveNode.Key);
 
-                typeof(Control).GetMethod("OnHelpRequested", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tabs, new object[] { new HelpEventArgs(System.Drawing.Point.Empty) });
-                Assert.Equal("http://localhost/help/F1Help/SS/FV/001.htm", ((Control)shell.RootWorkItem.Workspaces["HelpDockWorkspace"].ActiveSmartPart).Text);
+                // F1 on the tab header and in a field of the view shows the tab's help.
+                TextBox field = new TextBox();
+                first.Controls.Add(field);
+                foreach (Control focused in new Control[] { tabs.Controls.OfType<TabControl>().Single(), field })
+                {
+                    Control help = (Control)shell.RootWorkItem.Workspaces["HelpDockWorkspace"].ActiveSmartPart;
+                    if (help != null) help.Text = "";
+                    focused.Focus();
+                    Process.Start("xdotool", "key --window " + shell.Form.Handle + " F1").WaitForExit();
+                    TestShell.Pump(200);
+                    Assert.Equal("http://localhost/help/F1Help/SS/FV/001.htm", ((Control)shell.RootWorkItem.Workspaces["HelpDockWorkspace"].ActiveSmartPart).Text);
+                }
+
+                // Closing the selected tab shows the next one.
+                tabs.Tabs[0].Close();
+                Assert.True(second.Visible);
+                Assert.Equal("SolneVik - Second view", shell.Form.Text);
             }
         }
 
