@@ -311,7 +311,7 @@ namespace SolneVik.Infrastructure.Interface
 
         private BaseView FindBaseViewInParent(Control current)
         {
-            if (current.Parent == null)
+            if (current == null || current.Parent == null)
                 return null;
 
             if (current.Parent is BaseView)

@@ -109,6 +109,8 @@ namespace SolneVik.Infrastructure.Interface
                 // view opened again with the same ViewId gets the new values.
                 viewEntity.ProcessParameter(parameter);
             }
+            // A view that is not a BaseView is shown with the parameter's title.
+            AppTitleData appTitle = viewEntity != null ? viewEntity.AppTitle : parameter.AppTitleData;
             // If the workspace is not registered on the work item, the view is still created or
             // fetched, given its parameters and returned, but never shown.
             if (parameter.WorkItem.Workspaces.Contains(parameter.WorkspaceName))
@@ -128,10 +130,10 @@ namespace SolneVik.Infrastructure.Interface
                         modalInfo.StartPosition = FormStartPosition.CenterScreen;
                         modalInfo.FormBorderStyle = FormBorderStyle.FixedDialog;
                         modalInfo.BackColor = System.Drawing.Color.FromArgb(237, 244, 253);
-                        modalInfo.Title = viewEntity.AppTitle.FunctionName;
+                        modalInfo.Title = appTitle.FunctionName;
                         // The description falls back to the function name when it is null or
                         // empty, so the dialog header is never blank.
-                        modalInfo.Description = (string.IsNullOrEmpty(viewEntity.AppTitle.FunctionDescription)) ? viewEntity.AppTitle.FunctionName : viewEntity.AppTitle.FunctionDescription;
+                        modalInfo.Description = (string.IsNullOrEmpty(appTitle.FunctionDescription)) ? appTitle.FunctionName : appTitle.FunctionDescription;
                         SetDefaultIcon(view.GetType().ToString(), modalInfo);
                         parameter.WorkItem.Workspaces[parameter.WorkspaceName].Show(view, modalInfo);
 
@@ -152,8 +154,8 @@ namespace SolneVik.Infrastructure.Interface
                             modelessInfo.StartPosition = FormStartPosition.CenterScreen;
                             modelessInfo.FormBorderStyle = FormBorderStyle.FixedDialog;
                             modelessInfo.BackColor = System.Drawing.Color.FromArgb(237, 244, 253);
-                            modelessInfo.Title = viewEntity.AppTitle.FunctionName;
-                            modelessInfo.Description = (string.IsNullOrEmpty(viewEntity.AppTitle.FunctionDescription)) ? viewEntity.AppTitle.FunctionName : viewEntity.AppTitle.FunctionDescription;
+                            modelessInfo.Title = appTitle.FunctionName;
+                            modelessInfo.Description = (string.IsNullOrEmpty(appTitle.FunctionDescription)) ? appTitle.FunctionName : appTitle.FunctionDescription;
                             SetDefaultIcon(view.GetType().ToString(), modelessInfo);
                             parameter.WorkItem.Workspaces[parameter.WorkspaceName].Show(view, modelessInfo);
                         }
@@ -166,7 +168,7 @@ namespace SolneVik.Infrastructure.Interface
                         }
                         break;
                     default:
-                        SmartPartInfo inplaceInfo = new SmartPartInfo(viewEntity.AppTitle.FunctionName, (string.IsNullOrEmpty(viewEntity.AppTitle.FunctionDescription)) ? viewEntity.AppTitle.FunctionName : viewEntity.AppTitle.FunctionDescription);
+                        SmartPartInfo inplaceInfo = new SmartPartInfo(appTitle.FunctionName, (string.IsNullOrEmpty(appTitle.FunctionDescription)) ? appTitle.FunctionName : appTitle.FunctionDescription);
                         parameter.WorkItem.Workspaces[parameter.WorkspaceName].Show(view, inplaceInfo);
                         break;
                 }
@@ -186,10 +188,12 @@ namespace SolneVik.Infrastructure.Interface
             // type-specific rules override it. For the help form the icon always ends up null.
             if(viewType.Equals("SolneVik.Shell.ISIP.ISIPLoginView"))
             {                
+                smartPartInfo.Icon.Dispose();
                 smartPartInfo.Icon = new Icon(Application.StartupPath + "/Resources/Computer.ico");
             }
             if (viewType.ToString().Equals("SolneVik.Shell.Help.HelpForm"))
             {
+                smartPartInfo.Icon.Dispose();
                 smartPartInfo.Icon = null;
             }
         }

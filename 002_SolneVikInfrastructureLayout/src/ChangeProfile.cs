@@ -150,7 +150,7 @@ namespace SolneVik.Infrastructure.Layout
         public ProfileInfo GetCurrentProfile()
         {
             ProfileInfo profile = new ProfileInfo();
-            profile.Title = cb_title.Value.ToString();
+            profile.Title = cb_title.Value != null ? cb_title.Value.ToString() : null;
             profile.TelephoneNo = txt_telephoneno.Text;
             profile.FaxNo = txt_faxno.Text;
             profile.MobileNo = txt_mobileno.Text;

@@ -29,6 +29,15 @@ namespace SolneVik.Infrastructure.Layout
             this.ToolTipManager = new UltraToolTipManager();
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.ToolTipManager.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         #endregion
 
         #region methods

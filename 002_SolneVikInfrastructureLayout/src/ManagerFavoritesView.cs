@@ -403,8 +403,8 @@ namespace SolneVik.Infrastructure.Layout
                                 {
                                     tool.InstanceProps.Caption = name;
 
-                                    int index = this.GetExternalIndex(name);
                                     this._favMenus.Remove(tool);
+                                    int index = this.GetExternalIndex(name);
                                     this._favMenus.Insert(index, tool);
                                 }
                                 else if (!url.Equals(dr[KeyNameConsts.Url, DataRowVersion.Original].ToString(), StringComparison.InvariantCultureIgnoreCase))
@@ -841,9 +841,8 @@ namespace SolneVik.Infrastructure.Layout
 
         /// <summary>
         /// Adds a web favourite through the presenter, then moves it to its sorted place among the
-        /// web tools. The count is taken before the add. If the sorted index is at or past the old
-        /// last position (count 5 and index 4, for example), the tool is left where the presenter
-        /// put it.
+        /// web tools. The count is taken before the add. If the sorted index is at or past the end
+        /// (count 5 and index 5, for example), the tool is left where the presenter put it.
         /// </summary>
         private void AddExternal(string key, string caption)
         {
@@ -852,7 +851,7 @@ namespace SolneVik.Infrastructure.Layout
             int locationIndex = this._favMenus.Count;
             this._presenter.AddExternal(new string[] { key, caption });
 
-            if (index >= locationIndex - 1)
+            if (index >= locationIndex)
             {
                 return;
             }

@@ -1072,6 +1072,8 @@ namespace SolneVik.Infrastructure.Layout {
                 _mainToolbarsManager.EndUpdate();
             } catch (Exception generalException) {
                 if (ExceptionManager.Handle(generalException)) throw;
+            } finally {
+                this.Cursor = Cursors.Default;
             }
         }
         /// <summary>

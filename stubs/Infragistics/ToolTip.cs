@@ -20,7 +20,7 @@ namespace Infragistics.Win.UltraWinToolTip
         internal string Title { get; private set; }
     }
 
-    public class UltraToolTipManager
+    public class UltraToolTipManager : System.ComponentModel.Component
     {
         private readonly ToolTip _toolTip = new ToolTip();
         private readonly Dictionary<Control, UltraToolTipInfo> _infos = new Dictionary<Control, UltraToolTipInfo>();
@@ -48,6 +48,12 @@ namespace Infragistics.Win.UltraWinToolTip
             if (_shownOver == null) return;
             _toolTip.Hide(_shownOver);
             _shownOver = null;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) _toolTip.Dispose();
+            base.Dispose(disposing);
         }
     }
 }

@@ -27,6 +27,10 @@ namespace SolneVik.Tests
             Assert.True(outer.HasDirtyData());
             inner.SetDirtyStatus(false);
             Assert.False(outer.HasDirtyData());
+
+            form.Controls.Remove(outer);
+            inner.SetDirtyStatus(true);
+            Assert.True(outer.HasDirtyData());
         }
 
         [Fact]

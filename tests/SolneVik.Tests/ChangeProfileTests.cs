@@ -65,6 +65,13 @@ namespace SolneVik.Tests
 
                 Field<UltraButton>(view, "cancelButton").PerformClick();
                 Assert.Empty(shell.RootWorkItem.Workspaces["MainWorkspace"].SmartParts);
+
+                view = Open(shell);
+                Field<UltraComboEditor>(view, "cb_title").Value = null;
+                Field<UltraButton>(view, "saveButton").PerformClick();
+                TestShell.Pump(50);
+                Assert.Empty(shell.RootWorkItem.Workspaces["MainWorkspace"].SmartParts);
+                Assert.Null(Field<UltraComboEditor>(Open(shell), "cb_title").Value);
             }
         }
     }

@@ -39,6 +39,7 @@ namespace SolneVik.Tests
 
                 shell.Click("View", "Reset customisation", "Toolbar");
                 Assert.NotNull(shell.ToolItem("My Queries"));
+                Assert.Equal(Cursors.Default, shell.Layout.Cursor);
 
                 shell.Click("View", "Reset customisation", "Home page");
                 Assert.False(dock.ControlPanes["Alerts"].Closed);

@@ -29,6 +29,8 @@ namespace SolneVik.Tests
             {
                 KeyedView tab = shell.ShowView<KeyedView>("t1", "K1", "Tab view", "SS-T-001");
                 Assert.Equal("Tab view", shell.Find<UltraTabWorkspace>().Single().Tabs[0].Text);
+                shell.ShowView<UserControl>("p1", null, "Plain view", "SS-P-001");
+                Assert.Equal("Plain view", shell.Find<UltraTabWorkspace>().Single().Tabs[1].Text);
 
                 KeyedView window = shell.ShowView<KeyedView>("m1", "K1", "Window view", "SS-W-001", "ModelessWindows");
                 Assert.Equal("Window view", window.ParentForm.Text);

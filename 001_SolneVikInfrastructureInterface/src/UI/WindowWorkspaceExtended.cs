@@ -117,8 +117,8 @@ namespace SolneVik.Infrastructure.Interface.UI
         }
 
         /// <summary>
-        /// Uses the _viewId from the last OnApplySmartPartInfo call, so with several open windows
-        /// the location may be stored under another window's id.
+        /// Stores the location under the view's own ViewId; a smart part that is not a BaseView
+        /// uses the _viewId from the last OnApplySmartPartInfo call.
         /// </summary>
         private void SetLastLocation(Control smartPart)
         {
@@ -130,15 +130,16 @@ namespace SolneVik.Infrastructure.Interface.UI
 
             if (window == null) return;
 
-            if (!window.Modal && !string.IsNullOrEmpty(_viewId))
+            string viewId = smartPart is BaseView ? ((BaseView)smartPart).ViewId : _viewId;
+            if (!window.Modal && !string.IsNullOrEmpty(viewId))
             {
-                if (_lastWindowsLocation.ContainsKey(_viewId))
+                if (_lastWindowsLocation.ContainsKey(viewId))
                 {
-                    _lastWindowsLocation[_viewId] = window.Location;
+                    _lastWindowsLocation[viewId] = window.Location;
                 }
                 else
                 {
-                    _lastWindowsLocation.Add(_viewId, window.Location);
+                    _lastWindowsLocation.Add(viewId, window.Location);
                 }
             }
         }
