@@ -880,6 +880,7 @@ namespace SolneVik.Infrastructure.Layout {
             // Favourites are saved and layout saving is stopped before tabs close, so teardown
             // does not overwrite the stored layout.
             SetFavoritesMenu();
+            bool beginToSave = _beginToSaveFlag;
             _beginToSaveFlag = false;
 
             e.Cancel = _cancelValueForCloseAllTabs = false;
@@ -899,6 +900,8 @@ namespace SolneVik.Infrastructure.Layout {
                     Trace.WriteLine("End to Close tab - " + tab.Text);
                 }
             }
+            // A cancelled close keeps the window open, so layout saving starts again.
+            if (e.Cancel) _beginToSaveFlag = beginToSave;
             // Layout is saved only if no tab cancelled the close.
             if (!e.Cancel) {
                 CloseTodoList();
@@ -1349,7 +1352,9 @@ namespace SolneVik.Infrastructure.Layout {
             foreach ( ToolBase tool in FavirotiesMenu ) {
                 if ( tool.Key.Equals( "Add favourites" ) ) continue;
                 if ( tool.Key.Equals( "Managefavourites" ) ) continue;
-                if ( tool.Key.StartsWith( "[web]" ) ) keys.Add( tool.Key );
+                // Every saved favourite is built again below, so the ones already in the menu (from
+                // the restored menu layout, or kept through a toolbar reset) are removed first.
+                keys.Add( tool.Key );
             }
             foreach ( string key in keys ) {
                 FavirotiesMenu.Remove( FavirotiesMenu[key] );

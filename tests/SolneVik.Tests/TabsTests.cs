@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Practices.CompositeUI.WinForms;
+using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using Stubs.Server;
 using Xunit;
@@ -88,6 +89,10 @@ namespace SolneVik.Tests
                 shell.Answers.Enqueue(DialogResult.No);
                 shell.Close();
                 Assert.True(shell.Form.Visible);
+                ToolsCollection mainToolbar = shell.Toolbars.Toolbars["MainToolbar"].Tools;
+                mainToolbar.Remove(mainToolbar["My Queries"]);
+                shell.Click("View", "Reset customisation", "Toolbar");
+                Assert.NotNull(shell.ToolItem("My Queries"));
 
                 shell.Click("View", "Alerts");
                 typeof(LayoutTests).GetMethod("PressPaneButton", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { shell, "AlertsDockWorkspace", "X" });
