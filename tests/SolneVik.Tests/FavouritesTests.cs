@@ -36,9 +36,10 @@ namespace SolneVik.Tests
         {
             using (TestShell shell = StartWithFavourites())
             {
-                Assert.Equal(new[] { "&Add to my favourites", "&Manage my favourites", "-", "Alpha report", "Gamma report", "-", "B site", "A site" }, Menu(shell));
+                string[] saved = new[] { "&Add to my favourites", "&Manage my favourites", "-", "Alpha report", "Gamma report", "-", "B site", "A site" };
+                Assert.Equal(saved, Menu(shell));
                 shell.Click("View", "Reset customisation", "Toolbar");
-                Assert.Equal(new[] { "&Add to my favourites", "&Manage my favourites", "-", "Alpha report", "Gamma report", "-", "B site", "A site" }, Menu(shell));
+                Assert.Equal(saved, Menu(shell));
                 ToolBase alpha = (ToolBase)shell.Item("View", "My favourites", "Alpha report").Tag;
                 Assert.Equal("SS-Alpha", alpha.InstanceProps.Tag);
             }
