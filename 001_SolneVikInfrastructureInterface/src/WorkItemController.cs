@@ -65,25 +65,25 @@ namespace SolneVik.Infrastructure.Interface
         public virtual void ParseParameter(Dictionary<String, String> param)
         {
         }
-        protected virtual TTView ShowViewInWorkspace<TTView>()
+        protected virtual TView ShowViewInWorkspace<TView>()
         {
-            return ShowViewInWorkspace<TTView>(new ViewParameter());
+            return ShowViewInWorkspace<TView>(new ViewParameter());
         }
-        protected virtual TTView ShowViewInWorkspace<TTView>(string viewId)
+        protected virtual TView ShowViewInWorkspace<TView>(string viewId)
         {
-            return ShowViewInWorkspace<TTView>(new ViewParameter(viewId));
+            return ShowViewInWorkspace<TView>(new ViewParameter(viewId));
         }
-        protected virtual TTView ShowViewInWorkspace<TTView>(string viewId, string key)
+        protected virtual TView ShowViewInWorkspace<TView>(string viewId, string key)
         {
             ViewParameter parameter = new ViewParameter(viewId);
             parameter.Key = key;
-            return ShowViewInWorkspace<TTView>(parameter);
+            return ShowViewInWorkspace<TView>(parameter);
         }
-        protected virtual TTView ShowViewInWorkspace<TTView>(string viewId, AppTitleData appTitleData)
+        protected virtual TView ShowViewInWorkspace<TView>(string viewId, AppTitleData appTitleData)
         {
-            return ShowViewInWorkspace<TTView>(new ViewParameter(viewId, appTitleData));
+            return ShowViewInWorkspace<TView>(new ViewParameter(viewId, appTitleData));
         }
-        protected virtual TTView ShowViewInWorkspace<TTView>(ViewParameter parameter)
+        protected virtual TView ShowViewInWorkspace<TView>(ViewParameter parameter)
         {
             // Both guards throw before any lookup, so an empty ViewId or WorkspaceName never
             // creates a view.
@@ -98,9 +98,9 @@ namespace SolneVik.Infrastructure.Interface
             // added twice; AddNew is used only when the id is free.
             bool exist = parameter.WorkItem.SmartParts.Contains(parameter.ViewId);
 
-            TTView view = exist ? 
-            parameter.WorkItem.SmartParts.Get<TTView>(parameter.ViewId) :
-            parameter.WorkItem.SmartParts.AddNew<TTView>(parameter.ViewId);
+            TView view = exist ? 
+            parameter.WorkItem.SmartParts.Get<TView>(parameter.ViewId) :
+            parameter.WorkItem.SmartParts.AddNew<TView>(parameter.ViewId);
 
             BaseView viewEntity = view as BaseView;
             if (viewEntity != null)
@@ -164,7 +164,7 @@ namespace SolneVik.Infrastructure.Interface
                             // An already open modeless view is returned without calling Show
                             // again, so the existing window is reused rather than a second one
                             // opened. ProcessParameter has still run on it above.
-                            return parameter.WorkItem.SmartParts.Get<TTView>(parameter.ViewId);
+                            return parameter.WorkItem.SmartParts.Get<TView>(parameter.ViewId);
                         }
                         break;
                     default:
@@ -191,7 +191,7 @@ namespace SolneVik.Infrastructure.Interface
                 smartPartInfo.Icon.Dispose();
                 smartPartInfo.Icon = new Icon(Application.StartupPath + "/Resources/Computer.ico");
             }
-            if (viewType.ToString().Equals("SolneVik.Shell.Help.HelpForm"))
+            if (viewType.Equals("SolneVik.Shell.Help.HelpForm"))
             {
                 smartPartInfo.Icon.Dispose();
                 smartPartInfo.Icon = null;

@@ -66,7 +66,7 @@ namespace SolneVik.Infrastructure.Layout
         [CreateNew()]
         public ChangeProfilePresenter Presenter
         {
-            set { _presenter = value as ChangeProfilePresenter; _presenter.View = this; }
+            set { _presenter = value; _presenter.View = this; }
         }
 
         #endregion

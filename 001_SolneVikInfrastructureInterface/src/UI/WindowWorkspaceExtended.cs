@@ -74,9 +74,8 @@ namespace SolneVik.Infrastructure.Interface.UI
                 return;
             }
 
-            foreach (object item in form.Controls)
+            foreach (Control control in form.Controls)
             {
-                Control control = (Control)item;
                 BaseView view = control as BaseView;
                 if (view != null)
                 {
@@ -85,9 +84,8 @@ namespace SolneVik.Infrastructure.Interface.UI
                 }
             }
 
-            foreach (object item in form.Controls)
+            foreach (Control control in form.Controls)
             {
-                Control control = (Control)item;
                 BaseView view = LookForView(control);
                 if (view != null)
                 {
@@ -155,9 +153,8 @@ namespace SolneVik.Infrastructure.Interface.UI
             }
             // Smartpart has containter form
             // Look for BaseView among form controls
-            foreach (object item in form.Controls)
+            foreach (Control control in form.Controls)
             {
-                Control control = (Control)item;
                 BaseView baseView = control as BaseView;
                 if (baseView != null)
                 {
@@ -166,9 +163,8 @@ namespace SolneVik.Infrastructure.Interface.UI
                 }
             }
             // Haven't found baseview, search recursively
-            foreach (object item in form.Controls)
+            foreach (Control control in form.Controls)
             {
-                Control control = (Control)item;
                 BaseView baseView = LookForView(control);
                 if (baseView != null)
                 {
@@ -233,10 +229,9 @@ namespace SolneVik.Infrastructure.Interface.UI
         {
             base.OnApplySmartPartInfo(smartPart, smartPartInfo);
 
-            WindowSmartPartInfo winPartInfo = smartPartInfo as WindowSmartPartInfo;
-            if (winPartInfo != null)
+            WindowSmartPartInfo partInfo = smartPartInfo as WindowSmartPartInfo;
+            if (partInfo != null)
             {
-                WindowSmartPartInfo partInfo = winPartInfo;
                 Windows[smartPart].StartPosition = partInfo.StartPosition;
                 Windows[smartPart].FormBorderStyle = partInfo.FormBorderStyle;
                 Windows[smartPart].TopMost = partInfo.TopMost;
@@ -284,9 +279,8 @@ namespace SolneVik.Infrastructure.Interface.UI
 
         protected Form GetOrCreateForm(Control control)
         {
-            // Despite its name, true means no form existed yet. Only a newly created form is sized
-            // to the control, so reused windows keep their size.
-            bool containsForm = !Windows.ContainsKey(control);
+            // Only a newly created form is sized to the control, so reused windows keep their size.
+            bool isNewForm = !Windows.ContainsKey(control);
 
             Form form = base.GetOrCreateForm(control);
 
@@ -294,7 +288,7 @@ namespace SolneVik.Infrastructure.Interface.UI
             // to stay below root window
             form.ShowInTaskbar = _owner == null;
 
-            if (containsForm)
+            if (isNewForm)
                 form.ClientSize = control.Size;
 
             return form;
