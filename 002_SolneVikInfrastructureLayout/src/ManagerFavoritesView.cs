@@ -37,8 +37,8 @@ namespace SolneVik.Infrastructure.Layout
         /// </summary>
         private class KeyNameConsts
         {
-            public const string AddFavourit = "Add favourites";
-            public const string ManageFavourit = "Managefavourites";
+            public const string AddFavourite = "Add favourites";
+            public const string ManageFavourite = "Managefavourites";
             public const string Name = "Name";
             public const string Url = "URL";
             public const string Web = "[web]";
@@ -56,21 +56,21 @@ namespace SolneVik.Infrastructure.Layout
         internal class FavMenuItem
         {
             private int _location;
-            private string _captation;
+            private string _caption;
             private bool _isDeleted;
 
             public FavMenuItem(string caption)
             {
-                // Example: "Open &Sales Report" gives Location 1 and Captation "Open Sales
+                // Example: "Open &Sales Report" gives Location 1 and Caption "Open Sales
                 // Report".
-                this.ResoveLocationAndCaption(caption);
+                this.ResolveLocationAndCaption(caption);
             }
 
             /// <summary>
-            /// resove caption
+            /// resolve caption
             /// </summary>
             /// <param name="caption">caption</param>
-            private void ResoveLocationAndCaption(string caption)
+            private void ResolveLocationAndCaption(string caption)
             {
                 // A leading '&' puts the mnemonic on word 0. If the caption has no '&' at all,
                 // Location keeps its default of 0.
@@ -81,7 +81,7 @@ namespace SolneVik.Infrastructure.Layout
                 else
                 {
                     // Runs of spaces count as one separator, so word indexes match the split in
-                    // GetResolvedCaptation.
+                    // GetResolvedCaption.
                     string[] captions = caption.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
 
                     int index = 0;
@@ -98,17 +98,17 @@ namespace SolneVik.Infrastructure.Layout
                 }
 
                 // Every '&' is removed, not only the one that sets Location.
-                this.Captation = caption.Replace("&", string.Empty);
+                this.Caption = caption.Replace("&", string.Empty);
             }
 
             /// <summary>
-            /// resore caption
+            /// restore caption
             /// </summary>
             /// <param name="caption"></param>
             public FavMenuItem(int location, string caption)
             {
                 this.Location = location;
-                this.Captation = caption;
+                this.Caption = caption;
             }
 
             public int Location
@@ -118,27 +118,27 @@ namespace SolneVik.Infrastructure.Layout
             }
 
             /// <summary>
-            /// get captation
+            /// get caption
             /// </summary>
-            public string Captation
+            public string Caption
             {
                 get
                 {
-                    return this._captation;
+                    return this._caption;
                 }
                 set
                 {
-                    this._captation = value;
+                    this._caption = value;
                 }
             }
 
             /// <summary>
-            /// get Resolved Captation
+            /// get Resolved Caption
             /// </summary>
             /// <returns></returns>
-            public string GetResolvedCaptation()
+            public string GetResolvedCaption()
             {
-                string[] captions = this.Captation.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] captions = this.Caption.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
                 StringBuilder sb = new StringBuilder();
                 int index = 0;
                 foreach (string c in captions)
@@ -220,11 +220,11 @@ namespace SolneVik.Infrastructure.Layout
             table.Columns.Add(KeyNameConsts.Url);
             foreach (ToolBase tool in this._favMenus)
             {
-                if (tool.Key.Equals(KeyNameConsts.AddFavourit))
+                if (tool.Key.Equals(KeyNameConsts.AddFavourite))
                 {
                     continue;
                 }
-                else if (tool.Key.Equals(KeyNameConsts.ManageFavourit))
+                else if (tool.Key.Equals(KeyNameConsts.ManageFavourite))
                 {
                     continue;
                 }
@@ -243,7 +243,7 @@ namespace SolneVik.Infrastructure.Layout
                             FavMenuItem item = new FavMenuItem(tool.InstanceProps.Caption);
 
                             this._keysLocationList.Add(tool.Key, item);
-                            this.ultraListViewFavorites.Items.Add(tool.Key, item.Captation);
+                            this.ultraListViewFavorites.Items.Add(tool.Key, item.Caption);
                         }
                     }
                     else
@@ -252,7 +252,7 @@ namespace SolneVik.Infrastructure.Layout
                         dr[KeyNameConsts.Name] = tool.InstanceProps.Caption;
                         // The grid shows the URL without its Web prefix. The prefix is added back
                         // whenever a key is rebuilt.
-                        dr[KeyNameConsts.Url] = tool.Key.Replace("[web]", string.Empty);
+                        dr[KeyNameConsts.Url] = tool.Key.Replace(KeyNameConsts.Web, string.Empty);
 
                         table.Rows.Add(dr);
                     }
@@ -443,10 +443,7 @@ namespace SolneVik.Infrastructure.Layout
         /// </summary>
         private ToolBase FindFavorite(string key)
         {
-            IEnumerable<ToolBase> collection = this._favMenus.Cast<ToolBase>();
-            ToolBase tool = collection.Where(x => x.Key == key).FirstOrDefault();
-
-            return tool;
+            return this._favMenus.Cast<ToolBase>().Where(x => x.Key == key).FirstOrDefault();
         }
 
         /// <summary>
@@ -620,7 +617,7 @@ namespace SolneVik.Infrastructure.Layout
             else
             {
                 FavMenuItem fav = this._keysLocationList[item.Key];
-                if (fav.Captation.Equals(item.Text))
+                if (fav.Caption.Equals(item.Text))
                 {
                     return;
                 }
@@ -631,12 +628,12 @@ namespace SolneVik.Infrastructure.Layout
                     return;
                 }
 
-                fav.Captation = item.Text;
-                tool.InstanceProps.Caption = fav.GetResolvedCaptation();
+                fav.Caption = item.Text;
+                tool.InstanceProps.Caption = fav.GetResolvedCaption();
 
                 this._favMenus.Remove(tool);
 
-                int index = this.GetIndex(fav.GetResolvedCaptation());
+                int index = this.GetIndex(fav.GetResolvedCaption());
                 this._favMenus.Insert(index, tool);
             }
         }
@@ -653,12 +650,12 @@ namespace SolneVik.Infrastructure.Layout
             int index = 0;
             foreach (ToolBase tool in this._favMenus)
             {
-                if (tool.Key.Equals(KeyNameConsts.AddFavourit))
+                if (tool.Key.Equals(KeyNameConsts.AddFavourite))
                 {
                     index = index + 1;
                     continue;
                 }
-                else if (tool.Key.Equals(KeyNameConsts.ManageFavourit))
+                else if (tool.Key.Equals(KeyNameConsts.ManageFavourite))
                 {
                     index = index + 1;
                     continue;
@@ -876,12 +873,12 @@ namespace SolneVik.Infrastructure.Layout
             int index = 0;
             foreach (ToolBase tool in this._favMenus)
             {
-                if (tool.Key.Equals(KeyNameConsts.AddFavourit))
+                if (tool.Key.Equals(KeyNameConsts.AddFavourite))
                 {
                     index = index + 1;
                     continue;
                 }
-                else if (tool.Key.Equals(KeyNameConsts.ManageFavourit))
+                else if (tool.Key.Equals(KeyNameConsts.ManageFavourite))
                 {
                     index = index + 1;
                     continue;
