@@ -36,7 +36,7 @@ namespace SolneVik.Infrastructure.Layout {
         private PopupMenuTool _myReportsMenu;
         private PopupMenuTool _myDashboardMenu;
         private bool _beginToSaveFlag;
-        private Dictionary<string, List<string>> _rememberMenuKeysonToolbar;
+        private Dictionary<string, List<string>> _rememberMenuKeysOnToolbar;
         private bool _isNeedShowMsg;
         private HelpProvider helpProvider1;
 
@@ -62,8 +62,8 @@ namespace SolneVik.Infrastructure.Layout {
                 ( Infragistics.Win.UltraWinToolbars.Resources.GetString("CustomizeConfirmToolbarReset").Replace("Customizations", "Customisations") ));
             rc.SetCustomizedString("CustomizeDlgKbdResetAll_AccessibleDescription",
                 ( Infragistics.Win.UltraWinToolbars.Resources.GetString("CustomizeDlgKbdResetAll_AccessibleDescription").Replace("customization", "customisation") ));
-            rc.SetCustomizedString("ExtendedUltraToolbarsManagerActionList_P_RuntimeCustomizationOptions_DisplayName",
-                ( Infragistics.Win.UltraWinToolbars.Resources.GetString("ExtendedUltraToolbarsManagerActionList_P_RuntimeCustomizationOptions_DisplayName").Replace("customization", "customisation") ));
+            rc.SetCustomizedString("UltraToolbarsManagerActionList_P_RuntimeCustomizationOptions_DisplayName",
+                ( Infragistics.Win.UltraWinToolbars.Resources.GetString("UltraToolbarsManagerActionList_P_RuntimeCustomizationOptions_DisplayName").Replace("customization", "customisation") ));
             rc.SetCustomizedString("CustomizeDlgKbdTitle",
                 ( Infragistics.Win.UltraWinToolbars.Resources.GetString("CustomizeDlgKbdTitle").Replace("Customize", "Customise") ));
             rc.SetCustomizedString("CustomizeKeyboardTitle",
@@ -176,16 +176,16 @@ namespace SolneVik.Infrastructure.Layout {
 
             // make some tooltip's content useful.
             foreach ( ToolBase tool in this._mainToolbarsManager.Tools ) {
-                string _thisToolTip = tool.SharedProps.ToolTipText;
+                string toolTip = tool.SharedProps.ToolTipText;
                 // Strips the "future release" marker from tooltips. Tooltips that mention "My
                 // query" keep it. Example: "Map - future release" becomes "Map".
-                if ( !_thisToolTip.Contains( "My query" ) && _thisToolTip.Contains( "future release" ) ) {
+                if ( !toolTip.Contains( "My query" ) && toolTip.Contains( "future release" ) ) {
                     // TrimEnd with an empty char array trims whitespace.
-                    tool.SharedProps.ToolTipText = _thisToolTip.Replace( "future release", "" ).Replace( " - ", "" ).TrimEnd( new char[] { } );
+                    tool.SharedProps.ToolTipText = toolTip.Replace( "future release", "" ).Replace( " - ", "" ).TrimEnd( new char[] { } );
                 } else {
                     // A tool with no tooltip gets its caption without the mnemonic ampersand, so
                     // "My &reports" becomes "My reports".
-                    if ( string.IsNullOrEmpty( _thisToolTip ) ) {
+                    if ( string.IsNullOrEmpty( toolTip ) ) {
                         tool.SharedProps.ToolTipText = tool.SharedProps.Caption.Replace( "&", "" );
                     }
                 }
@@ -352,7 +352,7 @@ namespace SolneVik.Infrastructure.Layout {
         }
 
         /// <summary>
-        /// Get all status panles.
+        /// Get all status panels.
         /// </summary>
         public UltraStatusPanelsCollection MainStatusBar {
             get {
@@ -423,7 +423,7 @@ namespace SolneVik.Infrastructure.Layout {
                 if (message.Equals("All modules loaded")) {
                     _isNeedShowMsg = false;
 
-                    LoadFavirotiesMenu();
+                    LoadFavoritesMenu();
                     OnLoadMyReportsInToolBar();
                     OnLoadMyDashboardsInToolBar();
                     // When a menu reset is pending, the saved tool arrangement is not restored.
@@ -480,8 +480,8 @@ namespace SolneVik.Infrastructure.Layout {
                 // The handlers run in order, and each one returns true when it has handled the
                 // click. The favourites handler must come before the generic switch, because
                 // favourite keys can match other tool keys.
-                if (DetermineFavorit(e.Tool.Key)) return;
-                if (DetermineAccessControlForFavorit(e.Tool)) return;
+                if (DetermineFavorite(e.Tool.Key)) return;
+                if (DetermineAccessControlForFavorite(e.Tool)) return;
                 if (DetermineReset(e.Tool.Key)) return;
                 // Report menu items use their report path as the key. Any key starting with this
                 // prefix, in any letter case, opens the report.
@@ -503,7 +503,7 @@ namespace SolneVik.Infrastructure.Layout {
                     case "Advanced Search":
                         // The Quick search button keeps the key "Advanced Search". This throws if
                         // the category Value is null.
-                        string searchCondition = ((TextBoxTool)(_mainToolbarsManager.Tools["Quick Search"])).Text.ToString();
+                        string searchCondition = ((TextBoxTool)(_mainToolbarsManager.Tools["Quick Search"])).Text;
                         string searchCategory = ((ComboBoxTool)_mainToolbarsManager.Tools["Quick Search Category"]).Value.ToString();
                         _presenter.OnShowQuickSearch(searchCondition, searchCategory);
                         break;
@@ -581,7 +581,7 @@ namespace SolneVik.Infrastructure.Layout {
                 // The home tab is found by its view id. Closing it raises TabClosing, which calls
                 // CloseHomeView.
                 if (this._mainTabWorkspace.Tabs.Exists(homeViewKey)) {
-                    UltraTab homeTab = _mainTabWorkspace.Tabs["SS-HOME-000"];
+                    UltraTab homeTab = _mainTabWorkspace.Tabs[homeViewKey];
                     if(homeTab != null) 
                         homeTab.Close();
                 }
@@ -591,26 +591,26 @@ namespace SolneVik.Infrastructure.Layout {
             }
             return false;
         }
-        private bool DetermineFavorit(string key) {
+        private bool DetermineFavorite(string key) {
             if (key.Equals("Add favourites")) {
-                AddFavorMenu();
+                AddFavoriteMenu();
                 // After any change, the menu is regrouped, the command site is re-registered and
                 // the result is saved. This order keeps the saved list matching the visible menu.
-                SetFristGourpInFavoritMenu();
-                ReRegisterFavoritSite();
+                SetFirstGroupInFavoritesMenu();
+                ReRegisterFavoriteSite();
                 SetFavoritesMenu();
                 return true;
             } else if (key.Equals("Managefavourites")) {
                 _presenter.ShowManageFavoriteView();
-                SetFristGourpInFavoritMenu();
-                ReRegisterFavoritSite();
+                SetFirstGroupInFavoritesMenu();
+                ReRegisterFavoriteSite();
                 SetFavoritesMenu();
                 return true;
             }
 
             return false;
         }
-        private bool DetermineAccessControlForFavorit(ToolBase tool)
+        private bool DetermineAccessControlForFavorite(ToolBase tool)
         {
             // Handles clicks on items inside My Favorites. "[web]" keys open a browser, and other
             // items are checked against the registered commands.
@@ -638,13 +638,13 @@ namespace SolneVik.Infrastructure.Layout {
 
         private bool IsUpdateAccessControl(string commandName)
         {
-            string favoritCommandsKey = "RegisterCommands";
+            string favoriteCommandsKey = "RegisterCommands";
             // When the command list is absent or of another type, access is allowed.
-            if (WorkItem.RootWorkItem.Items.Contains(favoritCommandsKey)) {
-                List<string> favoritCommands = WorkItem.RootWorkItem.Items[favoritCommandsKey] as List<string>;
-                if (null == favoritCommands) return true;
+            if (WorkItem.RootWorkItem.Items.Contains(favoriteCommandsKey)) {
+                List<string> favoriteCommands = WorkItem.RootWorkItem.Items[favoriteCommandsKey] as List<string>;
+                if (null == favoriteCommands) return true;
 
-                return favoritCommands.Contains(commandName);
+                return favoriteCommands.Contains(commandName);
             } else
                 return true;
         }
@@ -680,7 +680,7 @@ namespace SolneVik.Infrastructure.Layout {
             // Enter in either the text box or the category combo runs the search, the same as the
             // button.
             if ((e.Tool.Key == "Quick Search" && e.KeyCode == Keys.Return) || (e.Tool.Key == "Quick Search Category" && e.KeyCode == Keys.Return)) {
-                string searchCondition = ((TextBoxTool)(_mainToolbarsManager.Tools["Quick Search"])).Text.ToString();
+                string searchCondition = ((TextBoxTool)(_mainToolbarsManager.Tools["Quick Search"])).Text;
                 string searchCategory = ((ComboBoxTool)_mainToolbarsManager.Tools["Quick Search Category"]).Value.ToString();
                 _presenter.OnShowQuickSearch(searchCondition, searchCategory);
             }
@@ -994,9 +994,9 @@ namespace SolneVik.Infrastructure.Layout {
             }
         }
 
-        private List<string> GetMenuKeysFromCollection(ToolsCollection colletion) {
+        private List<string> GetMenuKeysFromCollection(ToolsCollection collection) {
             List<string> result = new List<string>();
-            foreach ( ToolBase t in colletion ) {
+            foreach ( ToolBase t in collection ) {
                 // Throws if a tool has a null Category.
                 if ( t.SharedProps.Category.Equals( "File" )
                     || t.SharedProps.Category.Equals( "View" ) 
@@ -1038,7 +1038,7 @@ namespace SolneVik.Infrastructure.Layout {
             if (!_beginToSaveFlag) return;
 
             ResetToolBars();
-            LoadFavirotiesMenu();
+            LoadFavoritesMenu();
             // The default menu layout is captured after the reset, so the Exit reload returns to
             // this state.
             if (string.IsNullOrEmpty(_defaultMenuLayoutSetting)) {
@@ -1083,7 +1083,7 @@ namespace SolneVik.Infrastructure.Layout {
         /// Remember the tools on the other toolbars
         /// </summary>
         private void InitOtherToolBars() {
-            _rememberMenuKeysonToolbar = new Dictionary<string, List<string>>();
+            _rememberMenuKeysOnToolbar = new Dictionary<string, List<string>>();
             List<string> menuKeys = null;
             this._mainToolbarsManager.BeginUpdate();
             foreach (UltraToolbar toolbar in _mainToolbarsManager.Toolbars) {
@@ -1096,7 +1096,7 @@ namespace SolneVik.Infrastructure.Layout {
                     foreach (ToolBase t in toolbar.Tools) {
                         menuKeys.Add(t.Key);
                     }
-                    _rememberMenuKeysonToolbar.Add(toolbar.Key, menuKeys);
+                    _rememberMenuKeysOnToolbar.Add(toolbar.Key, menuKeys);
                 }
             }
             this._mainToolbarsManager.EndUpdate();
@@ -1134,13 +1134,13 @@ namespace SolneVik.Infrastructure.Layout {
                 }
             }
 
-            if (null == _rememberMenuKeysonToolbar) {
+            if (null == _rememberMenuKeysOnToolbar) {
                 this._mainToolbarsManager.EndUpdate();
                 return;
             }
 
-            foreach (string key in _rememberMenuKeysonToolbar.Keys) {
-                List<string> menuKeys = _rememberMenuKeysonToolbar[key];
+            foreach (string key in _rememberMenuKeysOnToolbar.Keys) {
+                List<string> menuKeys = _rememberMenuKeysOnToolbar[key];
                 foreach (string menuKey in menuKeys) {
                     if (-1 < _mainToolbarsManager.Tools.IndexOf(menuKey))
                     {
@@ -1235,7 +1235,7 @@ namespace SolneVik.Infrastructure.Layout {
                 }
             }
             // After startup, a reload re-registers the favourites command site.
-            if (_beginToSaveFlag) ReRegisterFavoritSite();
+            if (_beginToSaveFlag) ReRegisterFavoriteSite();
         }
         void SetDockLayoutData() {
             string result;
@@ -1326,20 +1326,20 @@ namespace SolneVik.Infrastructure.Layout {
         /// Save the favourites
         /// </summary>
         private void SetFavoritesMenu() {
-            if (null == FavirotiesMenu) return;
+            if (null == FavoritesMenu) return;
 
             StringBuilder favorMenuCollection = new StringBuilder();
             // Each saved line is "key;tag;caption". Add and Manage are not saved.
-            string formate = "{0};{1};{2}";
+            string format = "{0};{1};{2}";
             string commandName;
-            foreach (ToolBase tool in FavirotiesMenu) {
+            foreach (ToolBase tool in FavoritesMenu) {
                 if ( tool.Key.Equals( "Add favourites" ) ) continue; 
                 if ( tool.Key.Equals( "Managefavourites" ) ) continue;
 
                 commandName = string.Empty;
                 if (null != tool.InstanceProps.Tag) commandName = tool.InstanceProps.Tag.ToString();
 
-                favorMenuCollection.AppendLine(string.Format(formate, tool.Key, commandName, tool.InstanceProps.Caption));
+                favorMenuCollection.AppendLine(string.Format(format, tool.Key, commandName, tool.InstanceProps.Caption));
 
             }
             CustomizationService.SetFavorMenu(favorMenuCollection.ToString());
@@ -1347,9 +1347,9 @@ namespace SolneVik.Infrastructure.Layout {
         /// <summary>
         /// Load saved favourites
         /// </summary>
-        private void LoadFavirotiesMenu() {
+        private void LoadFavoritesMenu() {
             List<string> keys = new List<string>();
-            foreach ( ToolBase tool in FavirotiesMenu ) {
+            foreach ( ToolBase tool in FavoritesMenu ) {
                 if ( tool.Key.Equals( "Add favourites" ) ) continue;
                 if ( tool.Key.Equals( "Managefavourites" ) ) continue;
                 // Every saved favourite is built again below, so the ones already in the menu (from
@@ -1357,17 +1357,16 @@ namespace SolneVik.Infrastructure.Layout {
                 keys.Add( tool.Key );
             }
             foreach ( string key in keys ) {
-                FavirotiesMenu.Remove( FavirotiesMenu[key] );
+                FavoritesMenu.Remove( FavoritesMenu[key] );
             }
 
-            int index = 0;
             string favorString = CustomizationService.GetFavorMenu();
             Dictionary<string, string> externalCollection = new Dictionary<string, string>();
             // Both CRLF and LF line ends are accepted, and empty lines are dropped.
-            string[] favoritCollection = favorString.Split( new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries );
+            string[] favoriteCollection = favorString.Split( new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries );
             if ( null == _builderMenuService )
                 _builderMenuService = WorkItem.Services.Get<IUIElementBuilder>();
-            foreach (string item in favoritCollection) {
+            foreach (string item in favoriteCollection) {
                 string key = string.Empty;
                 string commandName = string.Empty;
                 
@@ -1385,9 +1384,9 @@ namespace SolneVik.Infrastructure.Layout {
                     externalCollection.Add(key, commandName);
                     continue;
                 } else {
-                    _builderMenuService.BuildFavourMenuItem(_presenter.FavoritMenu, null, key);
+                    _builderMenuService.BuildFavourMenuItem(_presenter.FavoritesMenu, null, key);
                     if (commandName.Equals(string.Empty)) continue;
-                    FavirotiesMenu[key].InstanceProps.Caption = commandName;
+                    FavoritesMenu[key].InstanceProps.Caption = commandName;
                     
                 }
             }
@@ -1395,32 +1394,31 @@ namespace SolneVik.Infrastructure.Layout {
             foreach(KeyValuePair<string, string> externalData in externalCollection)
             {
                 AddExternal(externalData.Key, externalData.Value);
-                index++;
             }
 
-            SetFristGourpInFavoritMenu();  
+            SetFirstGroupInFavoritesMenu();  
         }
 
         public void AddExternal(string key, string caption) {
             ButtonTool externalPageAction = new ButtonTool(key);
-            _presenter.FavoritMenu.Add<ButtonTool>(externalPageAction);
+            _presenter.FavoritesMenu.Add<ButtonTool>(externalPageAction);
             
             // If the first Add did not take effect, the site is re-registered and the tool is
             // added again.
-            if (!FavirotiesMenu.Contains(externalPageAction)) {
-                ReRegisterFavoritSite();
-                _presenter.FavoritMenu.Add<ButtonTool>(externalPageAction);
+            if (!FavoritesMenu.Contains(externalPageAction)) {
+                ReRegisterFavoriteSite();
+                _presenter.FavoritesMenu.Add<ButtonTool>(externalPageAction);
             }
 
-            FavirotiesMenu[key].InstanceProps.Caption = caption;
-            FavirotiesMenu[key].InstanceProps.DisplayStyle = ToolDisplayStyle.ImageAndText;
-            Infragistics.Win.Appearance favoritAppearance = new Infragistics.Win.Appearance();
-            favoritAppearance.Image = SolneVik.Infrastructure.Layout.Properties.Resources.IEPIC;
-            FavirotiesMenu[key].InstanceProps.AppearancesSmall.Appearance = favoritAppearance;
+            FavoritesMenu[key].InstanceProps.Caption = caption;
+            FavoritesMenu[key].InstanceProps.DisplayStyle = ToolDisplayStyle.ImageAndText;
+            Infragistics.Win.Appearance favoriteAppearance = new Infragistics.Win.Appearance();
+            favoriteAppearance.Image = SolneVik.Infrastructure.Layout.Properties.Resources.IEPIC;
+            FavoritesMenu[key].InstanceProps.AppearancesSmall.Appearance = favoriteAppearance;
         }
 
 
-        internal ToolsCollection FavirotiesMenu {
+        internal ToolsCollection FavoritesMenu {
             get {
                 if (!MainMenu.Exists("View")) return null;
                 PopupMenuTool viewMenu = MainMenu["View"] as PopupMenuTool;
@@ -1461,7 +1459,7 @@ namespace SolneVik.Infrastructure.Layout {
             }
         }
 
-        private void AddFavorMenu() {
+        private void AddFavoriteMenu() {
             BaseView activeBaseView = _mainTabWorkspace.ActiveSmartPart as BaseView;
 
             // A view is refused when it has no key or when its screen id ends in "003".
@@ -1471,16 +1469,16 @@ namespace SolneVik.Infrastructure.Layout {
             } else {
                 if (null == _builderMenuService)
                     _builderMenuService = WorkItem.Services.Get<IUIElementBuilder>();
-                _builderMenuService.BuildFavourMenuItem(_presenter.FavoritMenu, activeBaseView.WorkItem, activeBaseView.Key);
+                _builderMenuService.BuildFavourMenuItem(_presenter.FavoritesMenu, activeBaseView.WorkItem, activeBaseView.Key);
 
                 string key = activeBaseView.Key;
-                string caption = FavirotiesMenu[key].InstanceProps.Caption;
-                ToolBase tool = FavirotiesMenu[key];
+                string caption = FavoritesMenu[key].InstanceProps.Caption;
+                ToolBase tool = FavoritesMenu[key];
                 // The new item is moved so that command favourites stay in caption order, after
                 // Add and Manage.
-                FavirotiesMenu.Remove( FavirotiesMenu[key] );
+                FavoritesMenu.Remove( FavoritesMenu[key] );
                 int position = GetIndex( caption );
-                FavirotiesMenu.Insert( position, tool );
+                FavoritesMenu.Insert( position, tool );
             }
         }
 
@@ -1492,7 +1490,7 @@ namespace SolneVik.Infrastructure.Layout {
         private int GetIndex(string name)
         {
             int index = 0;
-            foreach (ToolBase tool in FavirotiesMenu) {
+            foreach (ToolBase tool in FavoritesMenu) {
                 if ( tool.Key.Equals( "Add favourites" ) ) {
                     index++;
                     continue; 
@@ -1532,8 +1530,8 @@ namespace SolneVik.Infrastructure.Layout {
             }
         }
 
-        private void ReRegisterFavoritSite() {
-            _presenter.RegisterFavoritSite();
+        private void ReRegisterFavoriteSite() {
+            _presenter.RegisterFavoriteSite();
         }
 
         private void ReRegisterMyReportSite()
@@ -1545,15 +1543,15 @@ namespace SolneVik.Infrastructure.Layout {
             _presenter.RegisterMyDashboardSite();
         }
 
-        private void SetFristGourpInFavoritMenu() {
-            if (null == FavirotiesMenu) return;
+        private void SetFirstGroupInFavoritesMenu() {
+            if (null == FavoritesMenu) return;
             // With fewer than 3 tools, nothing is grouped.
-            if (FavirotiesMenu.All.Length < 3) return;
+            if (FavoritesMenu.All.Length < 3) return;
             
             int index = 0;
             int webIndex = 0;
 
-            foreach (ToolBase tool in FavirotiesMenu) {
+            foreach (ToolBase tool in FavoritesMenu) {
                 if (tool.Key.Equals("Add favourites")) {
                     index++;
                     tool.InstanceProps.IsFirstInGroup = false;
@@ -1681,12 +1679,8 @@ namespace SolneVik.Infrastructure.Layout {
                     _builderMenuService = WorkItem.Services.Get<IUIElementBuilder>();
                 
                 foreach (MyReportItem report in reports) {
-                    string key = string.Empty;
-                    string commandName = string.Empty;
-                    {
-                        key = report.ReportPath;
-                        commandName = report.ReportName;
-                    }
+                    string key = report.ReportPath;
+                    string commandName = report.ReportName;
 
                     if (key.Equals(string.Empty)) continue;
 
@@ -1727,12 +1721,8 @@ namespace SolneVik.Infrastructure.Layout {
 
                 foreach (MyReportItem report in reports)
                 {
-                    string key = string.Empty;
-                    string commandName = string.Empty;
-                    {
-                        key = report.ReportPath;
-                        commandName = report.ReportName;
-                    }
+                    string key = report.ReportPath;
+                    string commandName = report.ReportName;
 
                     if (key.Equals(string.Empty)) continue;
 
@@ -1775,9 +1765,9 @@ namespace SolneVik.Infrastructure.Layout {
         #region private constants
         private class KeyNameConsts
         {
-            public const string FAVORITGROUP = "My Favorites";
-            public const string ADDFAVORIT = "Add favourites";
-            public const string MANAGEFAVORIT = "Managefavourites";
+            public const string FAVORITEGROUP = "My Favorites";
+            public const string ADDFAVORITE = "Add favourites";
+            public const string MANAGEFAVORITE = "Managefavourites";
             public const string MYREPORTSGROUP = "My Reports";
             public const string MYDASHBOARDSGROUP = "My Dashboards";
             public const string RESETHOMEPAGEKEY = "ResetHomePage";

@@ -28,7 +28,7 @@ namespace SolneVik.Infrastructure.Layout
         /// Quiet period after which the status bar is cleared; can be overridden by the
         /// autoStatusbarEraseInterval app setting.
         /// </summary>
-        private TimeSpan        _statusBarEraseScheduleInternal = new TimeSpan(0, 0, 10);
+        private TimeSpan        _statusBarEraseScheduleInterval = new TimeSpan(0, 0, 10);
         private UIExtensionSite _myReportsExtensionSite;
         private UIExtensionSite _myDashboardExtensionSite;
         /// <summary>
@@ -39,21 +39,21 @@ namespace SolneVik.Infrastructure.Layout
          // default value is 10 seconds
         public ShellLayoutViewPresenter()
         {
-            string debuggingInterval;
-            TimeSpan internalValue;
+            string intervalSetting;
+            TimeSpan intervalValue;
             // The interval is only overridden when the key is present; a present but unparsable
             // value stops construction instead of silently falling back to 10 seconds.
             if (Array.Exists<string>(ConfigurationManager.AppSettings.AllKeys, 
                                 item => item == "autoStatusbarEraseInterval"))
             {
-                debuggingInterval = ConfigurationManager.AppSettings["autoStatusbarEraseInterval"];
-                if (!TimeSpan.TryParse(debuggingInterval, out internalValue))
+                intervalSetting = ConfigurationManager.AppSettings["autoStatusbarEraseInterval"];
+                if (!TimeSpan.TryParse(intervalSetting, out intervalValue))
                 {
                     throw new ConfigurationErrorsException("Invalid autoStatusbarEraseInterval setting, the correct format should be like \"##:##:##\"");
                 }
                 // Must be set before the timer is created, because the timer period is taken from
                 // this value.
-                _statusBarEraseScheduleInternal = internalValue;
+                _statusBarEraseScheduleInterval = intervalValue;
             }
 
              // create timer each 10s
@@ -66,7 +66,7 @@ namespace SolneVik.Infrastructure.Layout
                         // interval, e.g. with 10 s, a message set at 12:00:05 stays until a tick
                         // after 12:00:15.
                         if (null != UpdateStatusBarMessage
-                            && _statusBarEraseScheduleInternal < (DateTime.Now - _latestStatusBarChangedTime))
+                            && _statusBarEraseScheduleInterval < (DateTime.Now - _latestStatusBarChangedTime))
                         {
                             // Publishing an empty string goes through StatusUpdateHandler, which
                             // also resets the change time, so a cleared bar is not cleared again
@@ -76,7 +76,7 @@ namespace SolneVik.Infrastructure.Layout
                     },
                 null,
                 10*1000,
-                (int) _statusBarEraseScheduleInternal.TotalMilliseconds
+                (int) _statusBarEraseScheduleInterval.TotalMilliseconds
                 );
         }
 
@@ -145,9 +145,9 @@ namespace SolneVik.Infrastructure.Layout
                     WorkItem.UIExtensionSites.RegisterSite("ViewMenu", View.MainMenu["View"]);
                 }
 
-                if (View.FavirotiesMenu != null)
+                if (View.FavoritesMenu != null)
                 {
-                    WorkItem.UIExtensionSites.RegisterSite("FavMenu", View.FavirotiesMenu);
+                    WorkItem.UIExtensionSites.RegisterSite("FavMenu", View.FavoritesMenu);
                 }
 
                 // Quick search controls are put into the work item's items under fixed names so
@@ -186,16 +186,16 @@ namespace SolneVik.Infrastructure.Layout
         /// registering a name that is already registered is not done here. Does nothing when the
         /// view has no favourites menu.
         /// </summary>
-        public void RegisterFavoritSite()
+        public void RegisterFavoriteSite()
         {
-            if (View.FavirotiesMenu == null)
+            if (View.FavoritesMenu == null)
                 return;
             if (WorkItem.UIExtensionSites.Contains("FavMenu"))
             {
                 WorkItem.UIExtensionSites.UnregisterSite("FavMenu");
             }
 
-            WorkItem.UIExtensionSites.RegisterSite("FavMenu", View.FavirotiesMenu);
+            WorkItem.UIExtensionSites.RegisterSite("FavMenu", View.FavoritesMenu);
         }
 
         /// <summary>
@@ -242,7 +242,7 @@ namespace SolneVik.Infrastructure.Layout
             }
         }
 
-        public UIExtensionSite FavoritMenu
+        public UIExtensionSite FavoritesMenu
         {
             get
             {
@@ -278,7 +278,7 @@ namespace SolneVik.Infrastructure.Layout
                                                  // Fetching one message makes the message manager
                                                  // load and cache its messages; the returned entry
                                                  // itself is not used.
-                                                 NCS.IConnect.Messaging.InternalMessageEntry msg = msgMgr.GetMessage("Framework", "FWC001");
+                                                 msgMgr.GetMessage("Framework", "FWC001");
  
                                                  // Reached only when caching succeeds; on failure the
                                                  // worker is not disposed here.
@@ -335,8 +335,7 @@ namespace SolneVik.Infrastructure.Layout
         /// </summary>
         private void ShowNavigationTreeOnLeft()
         {
-            ViewParameter viewParameter = new ViewParameter();
-            viewParameter = new ViewParameter("NavigationTreeOnLeft");
+            ViewParameter viewParameter = new ViewParameter("NavigationTreeOnLeft");
             viewParameter.WorkspaceName = "NavigationTreeDockWorkspace";
             _navigationTree = this.ShowViewInWorkspace<NavigationTree>(viewParameter);
             _navigationTree.InitNavigationTree();
@@ -613,7 +612,7 @@ namespace SolneVik.Infrastructure.Layout
         {
             ViewParameter viewParameter = new ViewParameter("ManagerFavortieForm");
             viewParameter.WorkspaceName = "ModalWindows";
-            viewParameter.Data = View.FavirotiesMenu;
+            viewParameter.Data = View.FavoritesMenu;
             this.ShowViewInWorkspace<ManagerFavoritesView>(viewParameter);
         }
 

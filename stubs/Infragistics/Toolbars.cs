@@ -589,7 +589,7 @@ namespace Infragistics.Win.UltraWinToolbars
             { "CustomizeConfirmShortcutRemoval", "Remove the shortcut? This changes your customizations." },
             { "CustomizeConfirmToolbarReset", "Reset the toolbar '{0}'? Customizations made to it are lost." },
             { "CustomizeDlgKbdResetAll_AccessibleDescription", "Removes every keyboard customization" },
-            { "ExtendedUltraToolbarsManagerActionList_P_RuntimeCustomizationOptions_DisplayName", "Runtime customization options" },
+            { "UltraToolbarsManagerActionList_P_RuntimeCustomizationOptions_DisplayName", "Runtime customization options" },
             { "CustomizeDlgKbdTitle", "Customize Keyboard" },
             { "CustomizeKeyboardTitle", "Customize Keyboard" }
         };
