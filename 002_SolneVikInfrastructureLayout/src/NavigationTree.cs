@@ -282,7 +282,7 @@ namespace SolneVik.Infrastructure.Layout
         /// Sets the given node as the active node of the tree
         /// </summary>
         /// <param name="node">The node to activate</param>
-        private void SetSelectedNodeBackColor(UltraTreeNode node)
+        private void SetActiveNode(UltraTreeNode node)
         {
             this.ultraTreeNavigation.ActiveNode = node;
         }

@@ -26,7 +26,7 @@ namespace SolneVik.Infrastructure.Layout
         /// changed directly even when the topic is fired from a worker thread.
         /// </summary>
         [EventSubscription("HighlightNavigationTreeNode", ThreadOption.UserInterface)]
-        public void OnInitializeNavigationTree(Object sender, EventArgs<string> eventArgs)
+        public void OnHighlightNavigationTreeNode(Object sender, EventArgs<string> eventArgs)
         {
             try
             {
